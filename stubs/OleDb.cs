@@ -1,0 +1,38 @@
+// Stand-in for the Access database engine's OLE DB provider: it hands the queries to SQLite.
+using System.Data.Common;
+using System.Globalization;
+using System.Text.RegularExpressions;
+using Microsoft.Data.Sqlite;
+
+namespace System.Data.OleDb
+{
+    internal class OleDbConnection : SqliteConnection
+    {
+        public OleDbConnection(string connectionString)
+            : base(Regex.Replace(connectionString, "Provider=[^;]*;?", ""))
+        {
+        }
+
+        public new OleDbCommand CreateCommand()
+        {
+            return new OleDbCommand { Connection = this };
+        }
+    }
+
+    internal class OleDbCommand : SqliteCommand
+    {
+        public override string CommandText
+        {
+            get { return base.CommandText; }
+            set { base.CommandText = Regex.Replace(value, "#([^#]*)#", m => DateTime.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture).ToString(@"\'yyyy-MM-dd HH:mm:ss\'", CultureInfo.InvariantCulture)); }
+        }
+    }
+
+    internal class OleDbDataAdapter : DbDataAdapter
+    {
+        public OleDbDataAdapter(OleDbCommand selectCommand)
+        {
+            SelectCommand = selectCommand;
+        }
+    }
+}
