@@ -23,7 +23,6 @@ namespace System.Data.OleDb
     {
         public override string CommandText
         {
-            get { return base.CommandText; }
             set { base.CommandText = Regex.Replace(value, "#([^#]*)#", m => DateTime.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture).ToString(@"\'yyyy-MM-dd HH:mm:ss\'", CultureInfo.InvariantCulture)); }
         }
     }

@@ -15,7 +15,7 @@ namespace TaxDeserializer
             command.ExecuteNonQuery();
             command.CommandText = "INSERT INTO Returns (Filed) VALUES (@filed)";
             var filed = command.Parameters.AddWithValue("@filed", "");
-            foreach (string day in new[] { "2024-01-04 23:59:59", "2024-01-05 00:00:00", "2024-01-31 23:59:59", "2024-02-01 00:00:00" })
+            foreach (var day in new[] { "2024-01-04 23:59:59", "2024-01-05 00:00:00", "2024-01-31 23:59:59", "2024-02-01 00:00:00" })
             {
                 filed.Value = day;
                 command.ExecuteNonQuery();
