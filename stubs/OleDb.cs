@@ -1,5 +1,4 @@
 // Stand-in for the Access database engine's OLE DB provider: it hands the queries to SQLite.
-using System.Data.Common;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
@@ -13,10 +12,7 @@ namespace System.Data.OleDb
         {
         }
 
-        public new OleDbCommand CreateCommand()
-        {
-            return new OleDbCommand { Connection = this };
-        }
+        public new OleDbCommand CreateCommand() => new OleDbCommand { Connection = this };
     }
 
     internal class OleDbCommand : SqliteCommand
@@ -27,7 +23,7 @@ namespace System.Data.OleDb
         }
     }
 
-    internal class OleDbDataAdapter : DbDataAdapter
+    internal class OleDbDataAdapter : Common.DbDataAdapter
     {
         public OleDbDataAdapter(OleDbCommand selectCommand)
         {

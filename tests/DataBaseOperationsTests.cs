@@ -8,7 +8,7 @@ namespace TaxDeserializer
     {
         public DataBaseOperationsTests()
         {
-            var connection = new OleDbConnection("Data Source=Midl.accdb");
+            using var connection = new OleDbConnection("Data Source=Midl.accdb");
             connection.Open();
             var command = connection.CreateCommand();
             command.CommandText = "DROP TABLE IF EXISTS Returns; CREATE TABLE Returns (Number, Filed)";
@@ -20,13 +20,12 @@ namespace TaxDeserializer
                 filed.Value = day;
                 command.ExecuteNonQuery();
             }
-            connection.Close();
         }
 
         [Fact]
         public void GetDataTableRenamesColumnsByPosition()
         {
-            var table = DataBaseOperations.GetDataTable("SELECT Number, Filed FROM Returns", new[] { "No" });
+            var table = DataBaseOperations.GetDataTable("SELECT * FROM Returns", new[] { "No" });
 
             Assert.Equal("No", table.Columns[0].ColumnName);
             Assert.Equal("Filed", table.Columns[1].ColumnName);
