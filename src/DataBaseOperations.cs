@@ -18,36 +18,42 @@ namespace TaxDeserializer
         internal static DataTable GetDataTable(string query, string[] Headername = null)
         {
             connection.Open();
-            OleDbCommand Command = connection.CreateCommand();
-            Command.CommandType = CommandType.Text;
-            Command.CommandText = query;
-            Command.ExecuteNonQuery();
-
-            using (DataTable dtReturn = new DataTable())
+            try
             {
-                using (OleDbDataAdapter da = new OleDbDataAdapter(Command))
+                OleDbCommand Command = connection.CreateCommand();
+                Command.CommandType = CommandType.Text;
+                Command.CommandText = query;
+                Command.ExecuteNonQuery();
+
+                using (DataTable dtReturn = new DataTable())
                 {
-                    da.Fill(dtReturn);
-                }
-                connection.Close();
-                if (dtReturn.Columns.Count > 0 && Headername != null)
-                {
-                    try
+                    using (OleDbDataAdapter da = new OleDbDataAdapter(Command))
                     {
-                        // Headers are applied by position: Headername[i] renames column i.
-                        for (int i = 0; i < dtReturn.Columns.Count; i++)
-                        {
-                            if (!DBNull.Value.Equals(dtReturn.Columns[i].ColumnName))
-                                dtReturn.Columns[i].ColumnName = Headername[i];
-                            else
-                                dtReturn.Columns[i].ColumnName = "";
-                        }
+                        da.Fill(dtReturn);
                     }
-                    catch { }
+                    if (dtReturn.Columns.Count > 0 && Headername != null)
+                    {
+                        try
+                        {
+                            // Headers are applied by position: Headername[i] renames column i.
+                            for (int i = 0; i < dtReturn.Columns.Count; i++)
+                            {
+                                if (!DBNull.Value.Equals(dtReturn.Columns[i].ColumnName))
+                                    dtReturn.Columns[i].ColumnName = Headername[i];
+                                else
+                                    dtReturn.Columns[i].ColumnName = "";
+                            }
+                        }
+                        catch { }
+                    }
+
+
+                    return dtReturn;
                 }
-
-
-                return dtReturn;
+            }
+            finally
+            {
+                connection.Close();
             }
         }
 
